@@ -28,8 +28,8 @@ public class Spark : MonoBehaviour {
 			}
 			else
 			{
-				// Reset to 0 then incremented below, so position 0 is skipped on later loops.
-				count = 0;
+				// Set to -1 so the increment below brings it to 0, and the next tick shows position 0.
+				count = -1;
 			}
 			
 		}

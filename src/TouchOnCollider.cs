@@ -137,6 +137,7 @@ public class TouchOnCollider : MonoBehaviour {
 						CleaningStuffs[count].GetComponent<Animator>().enabled=false;
 					}
 					count=count+1;
+					instance=this;
 					// The next tool is shown with the RGB of CleaningStuffs[0] and full alpha.
 					CleaningStuffs[count].GetComponent<SpriteRenderer>().color=new Color(CleaningStuffs[0].GetComponent<SpriteRenderer>().color.r,CleaningStuffs[0].GetComponent<SpriteRenderer>().color.g,CleaningStuffs[0].GetComponent<SpriteRenderer>().color.b,1f);
 					CleaningStuffs[count].GetComponent<TouchOnPipePanel>().enabled=true;

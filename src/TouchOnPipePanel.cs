@@ -33,6 +33,7 @@ public class TouchOnPipePanel : MonoBehaviour {
 			}
 			Obj.SetActive(true);
 			Obj.gameObject.GetComponent<SpriteRenderer>().sprite=sprt;
+			TouchOnCollider.instance.WaterPipe();
 		}
 	}
 }

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class MaskCamera : MonoBehaviour {
+	public static bool flag;
+}
