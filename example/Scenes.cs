@@ -34,11 +34,9 @@ public static class Scenes
 		return o;
 	}
 
-	static AudioSource Audio(GameObject o, string clip)
+	static void Audio(GameObject o, string clip)
 	{
-		AudioSource source = o.AddComponent<AudioSource>();
-		source.clip = new AudioClip { name = clip };
-		return source;
+		o.AddComponent<AudioSource>().clip = new AudioClip { name = clip };
 	}
 
 	static Transform MainCamera()
