@@ -57,8 +57,8 @@ public static class Program
 				for (int i = 0; i < Math.Round(float.Parse(word[1]) / Engine.FrameTime); i++) Engine.Frame();
 				break;
 			case "show":
-				foreach (GameObject o in Engine.Objects.ToArray())
-					if (o.activeInHierarchy && (!target || o == target)) Show(o);
+				if (target) Show(target);
+				else foreach (GameObject o in Engine.Objects.ToArray()) if (o.activeInHierarchy) Show(o);
 				break;
 			default:
 				Console.WriteLine("unknown command: " + line);

@@ -143,10 +143,9 @@ public static class Scenes
 			tool.Spark = spark;
 			tool.FinalSpark = finalSpark;
 		}
-		GameObject star = Button("Star", 0, 1, "star");
-		star.transform.parent = tools[1].transform;
+		GameObject star = Make("Star", 0, 1, "star", tools[1], false);
+		star.AddComponent<BoxCollider2D>();
 		star.AddComponent<StarTouch>();
-		star.SetActive(false);
 		TouchOnPipePanel panel = tools[1].AddComponent<TouchOnPipePanel>();
 		panel.enabled = false;
 		panel.Obj = water;
