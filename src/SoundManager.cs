@@ -9,10 +9,18 @@ public class SoundManager : MonoBehaviour
 	public AudioClip MenuSound;
 	
 	string OnOffToggle;
+	static SoundManager instance;
 	
 	void Start()
 	{
-		// Survives scene loads so the music keeps playing between scenes.
+		// Survives scene loads so the music keeps playing between scenes; the copy that a
+		// reloaded StartScene brings goes while one still plays.
+		if(instance && instance != this)
+		{
+			Destroy(this.gameObject);
+			return;
+		}
+		instance = this;
 		DontDestroyOnLoad(this.gameObject);
 		
 		audio.clip = MenuSound;

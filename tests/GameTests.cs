@@ -170,10 +170,11 @@ public class GameTests
 		Assert.Null(Find("Car0"));
 		Play("wait 2", "tap Next", "tap Back", "tap Back");
 		Assert.NotNull(Find("Car1"));
-		Play("click 700 560");
+		GameObject sound = Find("Sound");
+		Play("click 700 560", "wait 0.02");
 		Assert.Equal(1, PlayerPrefs.GetInt("SelectedCar"));
 		Assert.Equal("StartScene", Application.loadedLevelName);
-		GameObject sound = Find("Sound");
+		Assert.Same(sound, Engine.Objects.Single(o => o.name == "Sound"));
 		Play("load Select_Car", "click 60 560");
 		Assert.False(sound);
 		Assert.Equal("StartScene", Application.loadedLevelName);
