@@ -15,7 +15,7 @@ public class SoundManager : MonoBehaviour
 	{
 		// Survives scene loads so the music keeps playing between scenes; the copy that a
 		// reloaded StartScene brings goes while one still plays.
-		if(instance && instance != this)
+		if(instance)
 		{
 			Destroy(this.gameObject);
 			return;
