@@ -52,7 +52,6 @@ public class backtoselection : MonoBehaviour {
        	scale.x = Screen.width / originalWidth; 
 		scale.y = Screen.height / originalHeight;
 		scale.z = 1;
-		var svMat = GUI.matrix; // save current matrix
 		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);
        
 		if(!pause)
